@@ -1,0 +1,8 @@
+using System.Web.UI;
+
+namespace FT.EndUserDetails
+{
+    public class BasePage : Page
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace FT.GenericBL
+{
+    public class UserInfo
+    {
+        public string WEBADMINConString;
+    }
+}
