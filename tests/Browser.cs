@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// What a user's browser does with the site: keeps the session cookie, follows redirects,
+// and posts a page's form back with what it shows, the fields typed in and the control clicked.
+public class Browser
+{
+    private static readonly Uri Site = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/");
+    private readonly HttpClient objHttp = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+    public string Html = "";
+    public Uri Address;
+
+    public static Browser SignIn(string strUserId)
+    {
+        Browser objBrowser = new Browser();
+        objBrowser.Send(HttpMethod.Post, new Uri(Site, "stubs/SignIn.aspx"), new Dictionary<string, string> { { "UserID", strUserId }, { "GroupId", "G1" } });
+        return objBrowser;
+    }
+
+    public void Open(string strPath)
+    {
+        Send(HttpMethod.Get, new Uri(Site, strPath), null);
+    }
+
+    // Types arrTyped (field name ends, then values) and clicks the button whose name ends with strButton.
+    public void Click(string strButton, params string[] arrTyped)
+    {
+        Dictionary<string, string> dicForm = FormFields();
+        for (int i = 0; i < arrTyped.Length; i += 2)
+        {
+            dicForm[dicForm.Keys.Single(k => k.EndsWith("$" + arrTyped[i]))] = arrTyped[i + 1];
+        }
+        Match objButton = Regex.Match(Html, "<input type=\"submit\" name=\"([^\"]*\\$" + strButton + ")\" value=\"([^\"]*)\"");
+        dicForm[objButton.Groups[1].Value] = objButton.Groups[2].Value;
+        PostBack(dicForm);
+    }
+
+    public void ClickMenu(string strText)
+    {
+        Match objLink = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\\)\">" + strText + "</a>");
+        Dictionary<string, string> dicForm = FormFields();
+        dicForm["__EVENTTARGET"] = objLink.Groups[1].Value;
+        dicForm["__EVENTARGUMENT"] = objLink.Groups[2].Value;
+        PostBack(dicForm);
+    }
+
+    public string Value(string strName)
+    {
+        return FieldValue(Regex.Match(Html, "<(input|textarea) [^>]*name=\"[^\"]*\\$" + strName + "\"[^>]*>"));
+    }
+
+    public string Selected(string strName)
+    {
+        return Regex.Match(Html, "name=\"[^\"]*\\$" + strName + "\"(?:(?!</select>).)*?<option selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value;
+    }
+
+    public bool Disabled(string strButton)
+    {
+        return Regex.IsMatch(Html, "<input type=\"submit\" name=\"[^\"]*\\$" + strButton + "\"[^>]*disabled=\"disabled\"");
+    }
+
+    // Runs a query on the site's database as MariaDB's root, over its socket, and gives its result as text.
+    public static string Db(string strQuery)
+    {
+        ProcessStartInfo objStart = new ProcessStartInfo("mariadb", new[] { "-N", "-B", "modifyuser", "-e", strQuery }) { RedirectStandardOutput = true };
+        using (Process objProcess = Process.Start(objStart))
+        {
+            string strOut = objProcess.StandardOutput.ReadToEnd();
+            objProcess.WaitForExit();
+            return strOut.TrimEnd('\n');
+        }
+    }
+
+    private Dictionary<string, string> FormFields()
+    {
+        Dictionary<string, string> dicForm = new Dictionary<string, string>();
+        foreach (Match objField in Regex.Matches(Html, "<(input|textarea) [^>]*>"))
+        {
+            string strName = Regex.Match(objField.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+            if (strName != "" && !objField.Value.Contains("type=\"submit\""))
+            {
+                dicForm[strName] = FieldValue(objField);
+            }
+        }
+        foreach (Match objSelect in Regex.Matches(Html, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            Match objOption = Regex.Match(objSelect.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            dicForm[objSelect.Groups[1].Value] = WebUtility.HtmlDecode((objOption.Success ? objOption : Regex.Match(objSelect.Groups[2].Value, "<option value=\"([^\"]*)\"")).Groups[1].Value);
+        }
+        return dicForm;
+    }
+
+    private string FieldValue(Match objField)
+    {
+        return WebUtility.HtmlDecode(objField.Groups[1].Value == "input"
+            ? Regex.Match(objField.Value, "value=\"([^\"]*)\"").Groups[1].Value
+            : Regex.Match(Html.Substring(objField.Index + objField.Length), "^\\s*(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
+    }
+
+    private void PostBack(Dictionary<string, string> dicForm)
+    {
+        string strAction = WebUtility.HtmlDecode(Regex.Match(Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
+        Send(HttpMethod.Post, new Uri(Address, strAction), dicForm);
+    }
+
+    private void Send(HttpMethod objMethod, Uri objUri, Dictionary<string, string> dicForm)
+    {
+        HttpRequestMessage objRequest = new HttpRequestMessage(objMethod, objUri);
+        if (dicForm != null)
+        {
+            objRequest.Content = new FormUrlEncodedContent(dicForm);
+        }
+        HttpResponseMessage objResponse = objHttp.Send(objRequest);
+        Html = objResponse.Content.ReadAsStringAsync().Result;
+        Address = objResponse.RequestMessage.RequestUri;
+        Assert.True(objResponse.IsSuccessStatusCode, objUri + ": " + (int)objResponse.StatusCode);
+    }
+}
