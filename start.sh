@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
-if ! command -v fastcgi-mono-server4 mcs mariadbd nginx >/dev/null; then
+if ! (command -v fastcgi-mono-server4 && command -v mcs && command -v mariadbd && command -v nginx) >/dev/null; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends mariadb-server mono-fastcgi-server4 mono-mcs nginx
 fi
@@ -16,10 +16,6 @@ fi
 mariadb -e "SET GLOBAL sql_mode = 'STRICT_TRANS_TABLES,NO_BACKSLASH_ESCAPES'"
 mariadb < db/schema.sql
 dotnet build ModifyUser.csproj -c Release -v q -nologo
-pkill -f fastcgi-mono-server4 || true
-[ -f /tmp/modifyuser-nginx.pid ] && kill "$(cat /tmp/modifyuser-nginx.pid)" 2>/dev/null || true
-sleep 1
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$PWD" /socket=tcp:127.0.0.1:9000 >/tmp/modifyuser-fastcgi.log 2>&1 &
 cat > /tmp/modifyuser-nginx.conf <<NGINX
 pid /tmp/modifyuser-nginx.pid;
 error_log /tmp/modifyuser-nginx.log;
@@ -38,6 +34,12 @@ http {
     }
 }
 NGINX
+pkill -f fastcgi-mono-server4 || true
+[ -f /tmp/modifyuser-nginx.pid ] && nginx -c /tmp/modifyuser-nginx.conf -s stop 2>/dev/null || true
+sleep 1
+nohup fastcgi-mono-server4 /applications=/:"$PWD" /socket=tcp:127.0.0.1:9000 >/tmp/modifyuser-fastcgi.log 2>&1 &
 nginx -c /tmp/modifyuser-nginx.conf
-for i in $(seq 60); do curl -sf -o /dev/null "http://127.0.0.1:$PORT/stubs/SignIn.aspx" && break; sleep 2; done
-echo "Sign in at http://127.0.0.1:$PORT/stubs/SignIn.aspx"
+URL="http://127.0.0.1:$PORT/stubs/SignIn.aspx"
+for i in $(seq 60); do curl -sf -o /dev/null "$URL" && break; sleep 2; done
+curl -sf -o /dev/null "$URL"
+echo "Sign in at $URL"
