@@ -52,13 +52,13 @@
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral9" runat="server" Text="Last Name" /></td><td><asp:TextBox ID="txtGuardianLName" runat="server" MaxLength="50" /></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral10" runat="server" Text="PAN" /></td><td><asp:TextBox ID="txtGuardianPAN" runat="server" MaxLength="10" /></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral11" runat="server" Text="Date of Birth (dd-mm-yyyy)" /></td><td><ft:DateTimePicker ID="dtGuardianDOB" runat="server" MaxLength="10" /></td></tr>
-                            <tr><td><ft:FTWebLiteral ID="FTWebLiteral12" runat="server" Text="Address" /></td><td><asp:TextBox ID="txtGuardianAddress" runat="server" TextMode="MultiLine" /></td></tr>
+                            <tr><td><ft:FTWebLiteral ID="FTWebLiteral12" runat="server" Text="Address" /></td><td><asp:TextBox ID="txtGuardianAddress" runat="server" MaxLength="200" /></td></tr>
                             <tr><td colspan="2"><b><ft:FTWebLiteral ID="FTWebLiteral21" runat="server" Text="Nominee Details" /></b></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral13" runat="server" Text="First Name" /></td><td><asp:TextBox ID="txtNomineeFName" runat="server" MaxLength="50" /></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral14" runat="server" Text="Last Name" /></td><td><asp:TextBox ID="txtNomineeLName" runat="server" MaxLength="50" /></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral15" runat="server" Text="Relation" /></td><td><asp:TextBox ID="txtNomineeRelation" runat="server" MaxLength="30" /></td></tr>
                             <tr><td><ft:FTWebLiteral ID="FTWebLiteral16" runat="server" Text="Date of Birth (dd-mm-yyyy)" /></td><td><ft:DateTimePicker ID="dtNomineeDOB" runat="server" MaxLength="10" /></td></tr>
-                            <tr><td><ft:FTWebLiteral ID="FTWebLiteral17" runat="server" Text="Address" /></td><td><asp:TextBox ID="txtNomineeAddress" runat="server" TextMode="MultiLine" /></td></tr>
+                            <tr><td><ft:FTWebLiteral ID="FTWebLiteral17" runat="server" Text="Address" /></td><td><asp:TextBox ID="txtNomineeAddress" runat="server" MaxLength="200" /></td></tr>
                         </table>
                         <ft:FTWebButton ID="btnSubmit" runat="server" Text="Submit" OnClick="btnSubmitMFD_Click" />
                         <ft:FTWebButton ID="btnReset" runat="server" Text="Reset" OnClick="btnResetMFD_Click" />

@@ -52,7 +52,7 @@ public class Browser
 
     public string Value(string strName)
     {
-        return FieldValue(Regex.Match(Html, "<(input|textarea) [^>]*name=\"[^\"]*\\$" + strName + "\"[^>]*>"));
+        return FieldValue(Regex.Match(Html, "<input [^>]*name=\"[^\"]*\\$" + strName + "\"[^>]*>").Value);
     }
 
     public string Selected(string strName)
@@ -80,12 +80,12 @@ public class Browser
     private Dictionary<string, string> FormFields()
     {
         Dictionary<string, string> dicForm = new Dictionary<string, string>();
-        foreach (Match objField in Regex.Matches(Html, "<(input|textarea) [^>]*>"))
+        foreach (Match objField in Regex.Matches(Html, "<input [^>]*>"))
         {
             string strName = Regex.Match(objField.Value, "name=\"([^\"]*)\"").Groups[1].Value;
             if (strName != "" && !objField.Value.Contains("type=\"submit\""))
             {
-                dicForm[strName] = FieldValue(objField);
+                dicForm[strName] = FieldValue(objField.Value);
             }
         }
         foreach (Match objSelect in Regex.Matches(Html, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
@@ -96,11 +96,9 @@ public class Browser
         return dicForm;
     }
 
-    private string FieldValue(Match objField)
+    private static string FieldValue(string strInput)
     {
-        return WebUtility.HtmlDecode(objField.Groups[1].Value == "input"
-            ? Regex.Match(objField.Value, "value=\"([^\"]*)\"").Groups[1].Value
-            : Regex.Match(Html.Substring(objField.Index + objField.Length), "^\\s*(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value);
+        return WebUtility.HtmlDecode(Regex.Match(strInput, "value=\"([^\"]*)\"").Groups[1].Value);
     }
 
     private void PostBack(Dictionary<string, string> dicForm)
