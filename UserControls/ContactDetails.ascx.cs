@@ -54,6 +54,7 @@ public class UserControls_ContactDetails : UserControl
             DataTable dtResult = objData.ExecuteTable("Exec stp_GetStateMasterDetails ", ref intErrNumber, ref strErrMsg, 0);
             objData.CloseConnection();
             ddlState.Items.Clear();
+            ddlState.Items.Add(new ListItem("Select", ""));
             foreach (DataRow drState in dtResult.Rows)
             {
                 if (drState["sCountry"].ToString() == CountryText.Trim())

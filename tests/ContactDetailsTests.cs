@@ -6,7 +6,7 @@ public class ContactDetailsTests
     public void SubmitIsStoredAndASecondIsRefusedWhilePending()
     {
         Browser objBrowser = Browser.SignIn("U1002");
-        objBrowser.Click("btnSubmitCD", "txtMobile", "9845099999", "txtAdd3", "Near Park", "ddlLocation", "03");
+        objBrowser.Click("btnSubmitCD", "txtMobile", "9845099999", "txtAdd3", "Near Park", "usrContact$ddlState", "Karnataka", "ddlLocation", "03");
         Assert.Contains("Contact Details modify request submitted successfully", objBrowser.Html);
         Assert.Equal("2\t4 MG Road\tNear Park\tIndia\tKarnataka\tBengaluru\t560001\t9845099999\tkiran@example.com\t03\t01\tKA\t01\t001",
             Browser.Db("SELECT nAccountChange, sAddress1, sAddress3, sCountry, sState, sCity, sPIN, sMobile, sEmail, sMasterLCode, sMasterOCode, sMasterSCode, sMasterTSCode, sStatusCode FROM tblModifyRequest WHERE sUserId = 'U1002' AND sKind = 'C'"));
