@@ -34,7 +34,7 @@ public class Browser
         Dictionary<string, string> dicForm = FormFields();
         for (int i = 0; i < arrTyped.Length; i += 2)
         {
-            dicForm[dicForm.Keys.Single(k => k.EndsWith("$" + arrTyped[i]))] = arrTyped[i + 1];
+            dicForm[FieldName(dicForm, arrTyped[i])] = arrTyped[i + 1];
         }
         Match objButton = Regex.Match(Html, "<input type=\"submit\" name=\"([^\"]*\\$" + strButton + ")\" value=\"([^\"]*)\"");
         dicForm[objButton.Groups[1].Value] = objButton.Groups[2].Value;
@@ -50,14 +50,11 @@ public class Browser
         PostBack(dicForm);
     }
 
+    // What the browser would post for the field (input or list) whose name ends with strName.
     public string Value(string strName)
     {
-        return FieldValue(Regex.Match(Html, "<input [^>]*name=\"[^\"]*\\$" + strName + "\"[^>]*>").Value);
-    }
-
-    public string Selected(string strName)
-    {
-        return Regex.Match(Html, "name=\"[^\"]*\\$" + strName + "\"(?:(?!</select>).)*?<option selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline).Groups[1].Value;
+        Dictionary<string, string> dicForm = FormFields();
+        return dicForm[FieldName(dicForm, strName)];
     }
 
     public bool Disabled(string strButton)
@@ -85,7 +82,7 @@ public class Browser
             string strName = Regex.Match(objField.Value, "name=\"([^\"]*)\"").Groups[1].Value;
             if (strName != "" && !objField.Value.Contains("type=\"submit\""))
             {
-                dicForm[strName] = FieldValue(objField.Value);
+                dicForm[strName] = WebUtility.HtmlDecode(Regex.Match(objField.Value, "value=\"([^\"]*)\"").Groups[1].Value);
             }
         }
         foreach (Match objSelect in Regex.Matches(Html, "<select [^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
@@ -96,9 +93,9 @@ public class Browser
         return dicForm;
     }
 
-    private static string FieldValue(string strInput)
+    private static string FieldName(Dictionary<string, string> dicForm, string strName)
     {
-        return WebUtility.HtmlDecode(Regex.Match(strInput, "value=\"([^\"]*)\"").Groups[1].Value);
+        return dicForm.Keys.Single(k => k.EndsWith("$" + strName));
     }
 
     private void PostBack(Dictionary<string, string> dicForm)

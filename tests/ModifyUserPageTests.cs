@@ -12,10 +12,10 @@ public class ModifyUserPageTests
         Assert.Equal("12 Hill Road", objBrowser.Value("txtAdd1"));
         Assert.Equal("asha@example.com", objBrowser.Value("txtEmail"));
         Assert.Contains("<option value=\"Maharashtra\">", objBrowser.Html);
-        Assert.Equal("02", objBrowser.Selected("ddlOccupation"));
-        Assert.Equal("01", objBrowser.Selected("ddlTaxStatus"));
-        Assert.Equal("MH", objBrowser.Selected("cphMain\\$ddlState"));
-        Assert.Equal("01", objBrowser.Selected("ddlLocation"));
+        Assert.Equal("02", objBrowser.Value("ddlOccupation"));
+        Assert.Equal("01", objBrowser.Value("ddlTaxStatus"));
+        Assert.Equal("MH", objBrowser.Value("cphMain$ddlState"));
+        Assert.Equal("01", objBrowser.Value("ddlLocation"));
         Assert.DoesNotContain("has not been confirmed", objBrowser.Html);
         Assert.DoesNotContain("pnlNavigator", objBrowser.Html);
         Assert.DoesNotContain("txtGuardianFName", objBrowser.Html);
