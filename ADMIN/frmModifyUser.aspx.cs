@@ -597,6 +597,7 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             strQ = "Exec stp_GetModifyUserStatus '" + userId.Trim().Replace("'", "''") + "', '" + groupId.Trim().Replace("'", "''") + "','C'";
             DataTable dtReqStatus = new DataTable();
             dtReqStatus = objData.ExecuteTable(strQ, ref icount, ref strRes, 0);
+            objData.CloseConnection();
             if (icount == 0 && dtReqStatus.Rows.Count > 0)
             {
                 strCode = Convert.ToString(dtReqStatus.Rows[0]["sStatusCode"]);
@@ -728,6 +729,7 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             strQ = "Exec stp_GetModifyUserStatus '" + userId.Trim().Replace("'", "''") + "', '" + groupId.Trim().Replace("'", "''") + "','MF'";
             DataTable dtReqStatus = new DataTable();
             dtReqStatus = objData.ExecuteTable(strQ, ref icount, ref strRes, 0);
+            objData.CloseConnection();
             if (icount == 0 && dtReqStatus.Rows.Count > 0)
             {
                 strCode = Convert.ToString(dtReqStatus.Rows[0]["sStatusCode"]);
