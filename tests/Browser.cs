@@ -7,12 +7,16 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
+// One test at a time: some tests count the site's open database connections, which another test's requests would add to.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // What a user's browser does with the site: keeps the session cookie, follows redirects,
 // and posts a page's form back with what it shows, the fields typed in and the control clicked.
 public class Browser
 {
     private static readonly Uri Site = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/");
     private readonly HttpClient objHttp = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+    public const string OpenConnections = "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'webadmin'";
     public string Html = "";
     public Uri Address;
 

@@ -6,6 +6,7 @@ public class ContactDetailsTests
     public void SubmitIsStoredAndASecondIsRefusedWhilePending()
     {
         Browser objBrowser = Browser.SignIn("U1002");
+        string strConnections = Browser.Db(Browser.OpenConnections);
         objBrowser.Click("btnSubmitCD", "txtMobile", "9845099999", "txtAdd3", "Near Park", "usrContact$ddlState", "Karnataka", "ddlLocation", "03");
         Assert.Contains("Contact Details modify request submitted successfully", objBrowser.Html);
         Assert.Equal("2\t4 MG Road\tNear Park\tIndia\tKarnataka\tBengaluru\t560001\t9845099999\tkiran@example.com\t03\t01\tKA\t01\t001",
@@ -15,6 +16,7 @@ public class ContactDetailsTests
         Assert.Contains("Your previous Contact Details modify request has not been confirmed", objBrowser.Html);
         Assert.True(objBrowser.Disabled("btnSubmitCD"));
         Assert.Equal("1", Browser.Db("SELECT COUNT(*) FROM tblModifyRequest WHERE sUserId = 'U1002'"));
+        Assert.Equal(strConnections, Browser.Db(Browser.OpenConnections));
     }
 
     [Fact]

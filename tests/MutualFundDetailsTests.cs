@@ -23,6 +23,7 @@ public class MutualFundDetailsTests
     public void MinorAndNomineeRulesAreEnforced()
     {
         Browser objBrowser = Browser.SignIn("U1006");
+        string strConnections = Browser.Db(Browser.OpenConnections);
         objBrowser.Open("ADMIN/frmModifyUser.aspx?Index=1");
         objBrowser.Click("btnSubmit");
         Assert.Contains("Kindly provide Date Of Birth of Investor", objBrowser.Html);
@@ -43,6 +44,7 @@ public class MutualFundDetailsTests
         objBrowser.Click("btnSubmit", "txtGuardianFName", "Vikram", "txtGuardianPAN", "ABCDE1234F", "txtGuardianAddress", "1 Fort", "dtGuardianDOB", "01-01-2015");
         Assert.Contains("Guardian can not be a minor", objBrowser.Html);
         Assert.Equal("0", Browser.Db("SELECT COUNT(*) FROM tblModifyRequest WHERE sUserId IN ('U1001', 'U1004', 'U1006')"));
+        Assert.Equal(strConnections, Browser.Db(Browser.OpenConnections));
     }
 
     [Fact]
