@@ -631,8 +631,6 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             string strQuery = "";
 
             string strChangedValues = "";
-            if (this.Session["UserID"] != null)
-                { string strUserID = Convert.ToString(this.Session["UserID"]); }
             string strAdd1 = usrContact.Add1Text.Trim().Replace("'", "`");
             string strAdd2 = usrContact.Add2Text.Trim().Replace("'", "`");
             string strAdd3 = usrContact.Add3Text.Trim().Replace("'", "`");
