@@ -762,27 +762,27 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
         try
         {
             string strhidSADOB = MFComp.Utils.ConvertToNormalDate(hidDOB.Value.Trim());
-            int intisG = isMinorAge(strhidSADOB.Trim());
+            int intInvestorAge = GetAge(strhidSADOB.Trim());
             string strNDOB = MFComp.Utils.ConvertToNormalDate(dtNomineeDOB.Text.Trim());
-            int intisN = isMinorAge(strNDOB.Trim());
+            int intNomineeAge = GetAge(strNDOB.Trim());
             string strGNDOB = MFComp.Utils.ConvertToNormalDate(dtGuardianDOB.Text.Trim());
-            int intisGN = isMinorAge(strGNDOB.Trim());
+            int intGuardianAge = GetAge(strGNDOB.Trim());
             if (strhidSADOB == "")
             {
                 strMessage = "Kindly provide Date Of Birth of Investor.It is required for calculation of Minor Investor.";
                 return false;
             }
-            else if (strhidSADOB != "" && intisG < 18 && txtGuardianFName.Text == "")
+            else if (strhidSADOB != "" && intInvestorAge < 18 && txtGuardianFName.Text == "")
             {
                 strMessage = "Guardian First Name is mandatory in case of Minor Investor";
                 return false;
             }
-            else if (strhidSADOB != "" && intisG < 18 && txtGuardianPAN.Text == "")
+            else if (strhidSADOB != "" && intInvestorAge < 18 && txtGuardianPAN.Text == "")
             {
                 strMessage = "Guardian PAN No is mandatory in case of Minor Investor";
                 return false;
             }
-            else if (strhidSADOB != "" && intisG < 18 && txtGuardianAddress.Text == "")
+            else if (strhidSADOB != "" && intInvestorAge < 18 && txtGuardianAddress.Text == "")
             {
                 strMessage = "Guardian Address is mandatory in case of minor Investor";
                 return false;
@@ -802,22 +802,22 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
                     return false;
                 }
             }
-            if (strNDOB != "" && intisN < 18 && txtGuardianFName.Text == "")
+            if (strNDOB != "" && intNomineeAge < 18 && txtGuardianFName.Text == "")
             {
                 strMessage = "Guardian First Name is mandatory in case of minor nominee";
                 return false;
             }
-            else if (strNDOB != "" && intisN < 18 && txtGuardianPAN.Text == "")
+            else if (strNDOB != "" && intNomineeAge < 18 && txtGuardianPAN.Text == "")
             {
                 strMessage = "Guardian PAN No is mandatory in case of minor nominee";
                 return false;
             }
-            else if (strNDOB != "" && intisN < 18 && txtGuardianAddress.Text == "")
+            else if (strNDOB != "" && intNomineeAge < 18 && txtGuardianAddress.Text == "")
             {
                 strMessage = "Guardian Address is mandatory in case of minor nominee";
                 return false;
             }
-            else if (strGNDOB != "" && intisGN < 18)
+            else if (strGNDOB != "" && intGuardianAge < 18)
             {
                 strMessage = "Guardian can not be a minor(<18 years of age)";
                 return false;
@@ -957,25 +957,25 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
     }
     #endregion
 
-    #region isMinorAge
-    private int isMinorAge(string strGNDOB)
+    #region GetAge
+    private int GetAge(string strDOB)
     {
-        int iResutDOB = 1;
+        int iAge = 1;
         try
         {
-            DateTime SADOB = CommonMethods.ConvertToDateTime(strGNDOB);
-            TimeSpan ts = SADOB - new DateTime(1, 1, 1);
+            DateTime dob = CommonMethods.ConvertToDateTime(strDOB);
+            TimeSpan ts = dob - new DateTime(1, 1, 1);
             DateTime age = DateTime.Now.Subtract(ts);
             if (age.Year != 1)
             {
-                iResutDOB = age.AddYears(-1).Year;
+                iAge = age.AddYears(-1).Year;
             }
         }
         catch (Exception ex)
         {
-            LogWriter.WriteLog("ADMIN/frmModifyUser.aspx", "isMinorAge", ex.ToString());
+            LogWriter.WriteLog("ADMIN/frmModifyUser.aspx", "GetAge", ex.ToString());
         }
-        return iResutDOB;
+        return iAge;
     }
     #endregion
 
