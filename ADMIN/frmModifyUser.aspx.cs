@@ -588,7 +588,7 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             }
             string strRes = "";
             string strQ = "";
-            int icount = 0;
+            int intErrNumber = 0;
             string strCode = "";
             string userId = this.Session["UserID"].ToString();
             string groupId = this.Session["GroupId"].ToString();
@@ -596,9 +596,9 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             DataFetcher objData = new DataFetcher(strCon);
             strQ = "Exec stp_GetModifyUserStatus '" + userId.Trim().Replace("'", "''") + "', '" + groupId.Trim().Replace("'", "''") + "','C'";
             DataTable dtReqStatus = new DataTable();
-            dtReqStatus = objData.ExecuteTable(strQ, ref icount, ref strRes, 0);
+            dtReqStatus = objData.ExecuteTable(strQ, ref intErrNumber, ref strRes, 0);
             objData.CloseConnection();
-            if (icount == 0 && dtReqStatus.Rows.Count > 0)
+            if (intErrNumber == 0 && dtReqStatus.Rows.Count > 0)
             {
                 strCode = Convert.ToString(dtReqStatus.Rows[0]["sStatusCode"]);
                 if (strCode.Trim() == "001")
@@ -718,7 +718,7 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
         {
             string strRes = "";
             string strQ = "";
-            int icount = 0;
+            int intErrNumber = 0;
             string strCode = "";
             string userId = this.Session["UserID"].ToString();
             string groupId = this.Session["GroupId"].ToString();
@@ -726,9 +726,9 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
             DataFetcher objData = new DataFetcher(strCon);
             strQ = "Exec stp_GetModifyUserStatus '" + userId.Trim().Replace("'", "''") + "', '" + groupId.Trim().Replace("'", "''") + "','MF'";
             DataTable dtReqStatus = new DataTable();
-            dtReqStatus = objData.ExecuteTable(strQ, ref icount, ref strRes, 0);
+            dtReqStatus = objData.ExecuteTable(strQ, ref intErrNumber, ref strRes, 0);
             objData.CloseConnection();
-            if (icount == 0 && dtReqStatus.Rows.Count > 0)
+            if (intErrNumber == 0 && dtReqStatus.Rows.Count > 0)
             {
                 strCode = Convert.ToString(dtReqStatus.Rows[0]["sStatusCode"]);
                 if (strCode.Trim() == "001")
