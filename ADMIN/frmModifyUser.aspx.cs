@@ -497,7 +497,7 @@ public class ADMIN_frmModifyUser : FT.EndUserDetails.BasePage
     }
     #endregion
 
-    #region ViewAditionalContactDetails
+    #region ViewAdditionalContactDetails
     private void ViewAdditionalContactDetails(string strUserID)
     {
         DataFetcher objData = null;
